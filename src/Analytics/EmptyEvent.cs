@@ -1,0 +1,4 @@
+namespace Analytics
+{
+    public delegate void EmptyEvent(EventArgsData e);
+}

@@ -1,0 +1,4 @@
+namespace AppodealAds.Unity.iOS
+{
+    delegate void AppodealRewardedVideoDidFinishDelegate(int amount, string name);
+}
